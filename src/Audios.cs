@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public partial class Audios : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    /// <summary>
+    /// Plays the shot clip as a one-shot, so rapid shots overlap instead of cutting each other off.
+    /// </summary>
+    public void Sh()
+    {
+        Fire.PlayOneShot(FS);
+    }
+}
