@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class Audios : MonoBehaviour
 {
+    public AudioSource Fire, WalkS, BWalkS;
+    public AudioClip FS;
     // Start is called before the first frame update
     void Start()
     {

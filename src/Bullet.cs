@@ -4,6 +4,10 @@ public partial class Bullet : MonoBehaviour
 {
     public float bulletSpeed = 50f;
     public float timeToDie = 2f;
+    public Vector3 target;
+    public bool hitBoo;
+    Vector3 StartPos;
+    Gun gun;
     void Awake()
     {
         gun = GameObject.Find("Player").GetComponentInChildren<Gun>();

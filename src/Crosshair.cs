@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class Crosshair : MonoBehaviour
 {
+    Gun gun;
     void Awake()
     {
         gun = FindObjectOfType<Gun>();

@@ -4,6 +4,13 @@ public partial class Gun : MonoBehaviour
 {
 
     public float fireRate = .1f;
+    public GameObject Bullet;
+    public ParticleSystem Muzzle_Flash;
+    public Vector3 AimPos;
+    Transform muzzle;
+    Camera cam;
+    Audios audios;
+    float timeToFire;
 
     void Awake()
     {

@@ -6,6 +6,10 @@ public partial class PlayerMovement : MonoBehaviour
     public float TurnSpeed = 50f;
     public float moveForwardSpeed = 5f;
     public float moveBackwardSpeed = -2f;
+    CharacterController cc;
+    Animator anim;
+    Audios audios;
+    bool WalkSoundPlay;
 
     void Awake()
     {
