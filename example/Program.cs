@@ -46,12 +46,8 @@ public static class Program
         while (Console.ReadLine() is string line)
         {
             var v = line.Split().Select(w => float.TryParse(w, out float f) ? f : float.NaN).ToArray();
-            if (v.Length != 4 || v.Any(float.IsNaN))
-            {
-                Console.WriteLine("expected: Vertical Horizontal Fire1 seconds");
-                continue;
-            }
-            Run(v[0], v[1], v[2], v[3]);
+            if (v.Length == 4 && !v.Any(float.IsNaN))
+                Run(v[0], v[1], v[2], v[3]);
             var player = GameObject.Find("Player").transform;
             var audios = FindObjectOfType<Audios>();
             var bullets = FindObjectsOfType<Bullet>();

@@ -62,6 +62,7 @@ public partial class PlayerMovement : MonoBehaviour
         {
             // Clearing the flag lets the right clip start again on the next key press.
             WalkSoundPlay = false;
+            cc.SimpleMove(Vector3.zero);
             audios.WalkS.Stop();
             audios.BWalkS.Stop();
         }

@@ -116,7 +116,7 @@ public class BoxCollider : Collider
 
 public class CharacterController : Component
 {
-    public void SimpleMove(Vector3 speed) => transform.position += new Vector3(speed.X, 0, speed.Z) * Time.deltaTime;
+    public void SimpleMove(Vector3 speed) => transform.position = (transform.position + speed * Time.deltaTime) with { Y = 0 };
 }
 
 public class Animator : Component
@@ -183,6 +183,7 @@ public static class Mathf
     extension(Vector3)
     {
         public static Vector3 up => Vector3.UnitY;
+        public static Vector3 zero => default;
         public static Vector3 MoveTowards(Vector3 from, Vector3 to, float step) => Vector3.Distance(from, to) <= step ? to : from + Vector3.Normalize(to - from) * step;
     }
 

@@ -23,8 +23,9 @@ public class JobTests
         Run(-1, 0, 0, 1);
         Near(Vector3.UnitZ * 3, Find("Player").position);
         Assert.True(audios.BWalkS.isPlaying && !audios.WalkS.isPlaying);
+        Find("Player").position += Vector3.UnitY;
         Run(0, 1, 0, 1);
-        Near(new Vector3(0.766f, 0, 0.643f), Find("Muzzle").forward);
+        Near(new Vector3(0.766f, 1.5f, 3.643f), Find("Muzzle").position);
     }
 
     [Fact]
