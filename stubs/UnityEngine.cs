@@ -111,7 +111,7 @@ public class Collider : Component
 
 public class BoxCollider : Collider
 {
-    public Vector3 size = Vector3.One;
+    public Vector3 size;
 }
 
 public class CharacterController : Component
