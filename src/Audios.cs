@@ -18,7 +18,7 @@ public partial class Audios : MonoBehaviour
     /// <summary>
     /// Plays the shot clip as a one-shot, so rapid shots overlap instead of cutting each other off.
     /// </summary>
-    public void Sh()
+    public void PlayShot()
     {
         Fire.PlayOneShot(FS);
     }

@@ -30,7 +30,7 @@ public partial class Gun : MonoBehaviour
         // With fireRate 0.1, a held trigger fires about once every tenth of a second.
         if (timeToFire > fireRate && Input.GetButton("Fire1"))
         {
-            audios.Sh();
+            audios.PlayShot();
             timeToFire = 0f;
             FireGun();
         }
